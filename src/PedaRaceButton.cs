@@ -1,0 +1,15 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class PedaRaceButton : MonoBehaviour
+{
+	public bool PedalRacePressed;
+	
+	public virtual void OnPress ( object T ) 
+	{
+		// Holds the race pedal state; true while the press is down.
+		if (Boo.Lang.Runtime.RuntimeServices.ToBool(T)) PedalRacePressed = true; else PedalRacePressed = false;
+		
+	}
+}
