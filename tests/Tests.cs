@@ -53,4 +53,48 @@ public class Tests
 		Assert.Equal (-1, wheel.lastSkidmark);
 		Assert.Equal (7, wheel.lastEmitTime);
 	}
+
+	[Fact]
+	public void CountdownLoadsTheChosenCarAndHoldsEveryCarUntilGo ()
+	{
+		Race.Build ();
+		var sceneCamera = GameObject.FindGameObjectWithTag ("scamera");
+		var twc = GameObject.FindGameObjectWithTag ("twc");
+		var carCamera = (CarCamera)Race.mainCamera.GetComponent (typeof (CarCamera));
+		Race.Send ("Start");
+		Assert.NotNull (GameObject.Find ("PlayerCar1(Clone)"));
+		Assert.False (Race.mainCamera.activeSelf || carCamera.enabled);
+		var shown = new List<string> ();
+		for (var frame = 1; frame < 8; frame++) {
+			Race.Frame (0.25f);
+			if (Race.countdownSprite.enabled) shown.Add (Race.countdownSprite.spriteName);
+		}
+		Assert.Equal (new [] { "3", "2", "1", "4" }, shown);
+		Assert.Equal (5, Race.Cars ().FindAll (car => !car.enabled).Count);
+		Race.Frame (0.25f);
+		Assert.Equal (5, Race.Cars ().FindAll (car => car.enabled).Count);
+		Assert.False (Race.countdownSprite.enabled || sceneCamera.activeSelf || twc.activeSelf);
+		Assert.True (Race.mainCamera.activeSelf && carCamera.enabled);
+		Assert.Same (GameObject.Find ("CenterOfMass").transform, carCamera.target);
+
+		Race.Build ("1");
+		Race.Send ("Start");
+		Assert.NotNull (GameObject.Find ("PlayerCar2(Clone)"));
+	}
+
+	[Fact]
+	public void MiniMapDrawsBothIconsAtTheirScaledPlaces ()
+	{
+		Race.Build ();
+		Race.Send ("Start");
+		var output = new StringWriter ();
+		var console = Console.Out;
+		Console.SetOut (output);
+		Race.Frame (0.25f);
+		Console.SetOut (console);
+		// Player at x 550, z 350: 550 * 166 / 1100 - 5 = 78 and 206 - 350 * 206 / 700 - 5 = 98.
+		Assert.Contains ("Rect { x = 78, y = 98, width = 10, height = 10 }", output.ToString ());
+		// aicar2 at x 1100, z 0: 166 - 5 = 161 and 206 - 0 - 5 = 201.
+		Assert.Contains ("Rect { x = 161, y = 201, width = 10, height = 10 }", output.ToString ());
+	}
 }
