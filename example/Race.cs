@@ -78,13 +78,14 @@ public static class Race
 		Send ("Start");
 		for (var frame = 1; frame <= 12; frame++) {
 			Frame (0.25f);
+			var cars = Cars ();
 			// A touch goes down on frame 4 and up on frame 5.
 			if (frame == 4 || frame == 5) {
 				pedal.OnPress (frame == 4);
 				racePedal.OnPress (frame == 4);
 			}
 			Console.WriteLine ($"{Time.time:0.00} s: sprite {countdownSprite.spriteName} {(countdownSprite.enabled ? "shown" : "hidden")}, "
-				+ $"cars enabled {Cars ().Count (c => c.enabled)} of {Cars ().Count}, main camera {(mainCamera.activeSelf ? "on" : "off")}, "
+				+ $"cars enabled {cars.Count (c => c.enabled)} of {cars.Count}, main camera {(mainCamera.activeSelf ? "on" : "off")}, "
 				+ $"pedals {(pedal.PedalPressed && racePedal.PedalRacePressed ? "pressed" : "up")}");
 		}
 	}

@@ -20,8 +20,9 @@ namespace UnityEngine
 	{
 		internal static Quaternion AngleAxis (float degrees, Vector3 axis)
 		{
-			var v = axis * MathF.Sin (degrees * MathF.PI / 360);
-			return new Quaternion (v.x, v.y, v.z, MathF.Cos (degrees * MathF.PI / 360));
+			var half = degrees * MathF.PI / 360;
+			var v = axis * MathF.Sin (half);
+			return new Quaternion (v.x, v.y, v.z, MathF.Cos (half));
 		}
 		// Unity's order: z first, then x, then y, each about the world's axes.
 		internal static Quaternion Euler (Vector3 e) => AngleAxis (e.y, Vector3.up) * AngleAxis (e.x, Vector3.right) * AngleAxis (e.z, new Vector3 (0, 0, 1));
