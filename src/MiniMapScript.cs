@@ -40,7 +40,7 @@ public class MiniMapScript : MonoBehaviour
 	/// </summary>
 	public virtual float  GetMapPos ( float  pos ,   float  mapSize ,   float  sceneSize ) 
 	{
-		return ((float)((pos * mapSize) / sceneSize));
+		return pos * mapSize / sceneSize;
 	}
 	
 	public virtual void Update ()

@@ -18,7 +18,7 @@ public class countDowno : MonoBehaviour
 
 		public virtual void Start ()
 		{
-			gplayUIScript = (GamePLayUI)transform.GetComponent ( typeof(GamePLayUI)) as  GamePLayUI ;
+			gplayUIScript = (GamePLayUI)transform.GetComponent ( typeof(GamePLayUI));
 			loadPlayerCar ();
 			StartCoroutine_Auto(StartRace());
 		}
@@ -27,7 +27,7 @@ public class countDowno : MonoBehaviour
 		{
 			// CarId is zero-based while prefab names start at 1, so id 0 loads PlayerCar1; a
 			// missing prefab makes tr null and Instantiate fails.
-			var carnumber =  (short)(1 + PlayerPrefs.GetInt("CarId", 0));
+			var carnumber =  1 + PlayerPrefs.GetInt("CarId", 0);
 			Debug.Log ("Prefabs/PlayerCar"+carnumber);
 			var tr = Resources.Load ("Prefabs/PlayerCar"+carnumber) as  GameObject ;
 			
