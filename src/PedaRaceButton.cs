@@ -6,10 +6,10 @@ public class PedaRaceButton : MonoBehaviour
 {
 	public bool PedalRacePressed;
 	
-	public virtual void OnPress ( object T ) 
+	public virtual void OnPress ( object isPressed ) 
 	{
 		// Holds the race pedal state; true while the press is down.
-		if (Boo.Lang.Runtime.RuntimeServices.ToBool(T)) PedalRacePressed = true; else PedalRacePressed = false;
+		if (Boo.Lang.Runtime.RuntimeServices.ToBool(isPressed)) PedalRacePressed = true; else PedalRacePressed = false;
 		
 	}
 }

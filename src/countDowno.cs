@@ -26,12 +26,12 @@ public class countDowno : MonoBehaviour
 		public virtual void loadPlayerCar () 
 		{
 			// CarId is zero-based while prefab names start at 1, so id 0 loads PlayerCar1; a
-			// missing prefab makes tr null and Instantiate fails.
+			// missing prefab makes prefab null and Instantiate fails.
 			var carnumber =  1 + PlayerPrefs.GetInt("CarId", 0);
 			Debug.Log ("Prefabs/PlayerCar"+carnumber);
-			var tr = Resources.Load ("Prefabs/PlayerCar"+carnumber) as  GameObject ;
+			var prefab = Resources.Load ("Prefabs/PlayerCar"+carnumber) as  GameObject ;
 			
-			var player = (GameObject)UnityEngine.Object.Instantiate (tr, tr.transform.position, tr.transform.rotation);
+			var player = (GameObject)UnityEngine.Object.Instantiate (prefab, prefab.transform.position, prefab.transform.rotation);
 			CarCameraObj = GameObject.FindGameObjectWithTag ("MainCamera");
 			// The main camera stays off until the countdown ends, when StartRace turns it back on.
 			CarCameraObj.SetActive (false);
